@@ -1,4 +1,4 @@
-using Core.CoreOS.FileAPI;
+using SolbeTec.Core.CoreOS.FileAPI;
 
 namespace OpenTK.FileAPI {
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Core.CoreOS.FileAPI;
+using SolbeTec.Core.CoreOS.FileAPI;
 
 namespace OpenTK.FileAPI {
     /// <summary>

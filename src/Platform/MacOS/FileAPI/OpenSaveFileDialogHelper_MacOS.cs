@@ -109,7 +109,7 @@ namespace OpenTK.Platform.MacOS.FileAPI
 				Cocoa.SendVoid (_dialogHandle, m_sSelSetDelegate, _panelDelegate.DelegateObjectPtr);
 				
 				// 3rd, we need to keep a reference to the delegate during the lifetime of the 
-				// dialog it attaches itself to, because the number of times shouldShowFilename 
+				// dialog it attaches itself to, because the number of times panel:shouldEnableURL: 
 				// will be called is unknown.  
                 delegates.Add(_dialogHandle, _panelDelegate);
             }

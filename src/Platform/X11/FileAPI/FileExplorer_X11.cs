@@ -37,6 +37,15 @@ namespace OpenTK.Platform.X11.FileAPI {
             Gtk.Init(IntPtr.Zero, IntPtr.Zero);
             Gtk.ShowUri(IntPtr.Zero, "file://" + path, 0, ref error);
         }
+
+        /// <summary>
+        /// Opens the file with the application that the desktop associates with its type.
+        /// </summary>
+        public static void OpenFile(string _filename) {
+            var error = IntPtr.Zero;
+            Gtk.Init(IntPtr.Zero, IntPtr.Zero);
+            Gtk.ShowUri(IntPtr.Zero, "file://" + Path.GetFullPath(_filename), 0, ref error);
+        }
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using OpenTK.FileAPI;
-using Core.CoreOS.FileAPI;
+using SolbeTec.Core.CoreOS.FileAPI;
 
 namespace OpenTK.Platform.X11.FileAPI {
     /// <summary>
@@ -32,7 +32,7 @@ namespace OpenTK.Platform.X11.FileAPI {
                 Gtk.AddFileFilter(openDialog, filterOne);
             }
 
-            // Any response other than OK, including closing the window, is reported as Canceled.
+            // Any response other than OK, including closing the window, is reported as CancelledByUser.
             if (Gtk.RunDialog(openDialog) == -3) {
                 if (!MultiSelect) {
                     // The filename string is allocated by GLib and is freed after the callback has
@@ -62,7 +62,7 @@ namespace OpenTK.Platform.X11.FileAPI {
                 }
             }
             else {
-                _onerror(FileError.Canceled, String.Empty, null);
+                _onerror(FileError.CancelledByUser, String.Empty, null);
             }
             // Destroying the widget only queues the teardown. The event loop below runs the
             // pending work so the window actually disappears before control returns.

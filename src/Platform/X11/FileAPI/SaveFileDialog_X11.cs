@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using OpenTK.FileAPI;
-using Core.CoreOS.FileAPI;
+using SolbeTec.Core.CoreOS.FileAPI;
 
 
 namespace OpenTK.Platform.X11.FileAPI {
@@ -34,7 +34,7 @@ namespace OpenTK.Platform.X11.FileAPI {
             }
 
             // Only the OK response (-3) counts as success. Every other response is reported as
-            // Canceled with an empty path.
+            // CancelledByUser with an empty path.
             if (Gtk.RunDialog(saveDialog) == -3) {
                 var tempPtr    = Gtk.FileChooserGetFileName(saveDialog);
                 var selectFile = Marshal.PtrToStringAnsi(tempPtr);
@@ -44,7 +44,7 @@ namespace OpenTK.Platform.X11.FileAPI {
                 Gtk.Free(tempPtr);
             }
             else {
-                _onerror(FileError.Canceled, String.Empty, null);
+                _onerror(FileError.CancelledByUser, String.Empty, null);
             }
             // Destruction is finished by draining the pending GTK events below. Without this, the
             // window can stay on screen.
