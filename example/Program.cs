@@ -17,7 +17,7 @@ static class Program
             var paths = result as List<string>;
             Console.WriteLine(paths != null ? String.Join(Environment.NewLine, paths) : (string)result);
         };
-        FileOpErrorCallback onError = (error, message, context) => Console.WriteLine("error: " + error + " " + message);
+        FileOpErrorCallback onError = (error, message, context) => Console.WriteLine(("error: " + error + " " + message).TrimEnd());
 
         switch (command)
         {

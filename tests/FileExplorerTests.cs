@@ -1,0 +1,40 @@
+using System.IO;
+using OpenTK.FileAPI;
+using Xunit;
+
+namespace OpenTK.Tests
+{
+    [Collection("Desktop")]
+    public class FileExplorerTests
+    {
+        readonly Desktop m_desktop;
+
+        public FileExplorerTests(Desktop desktop)
+        {
+            m_desktop = desktop;
+        }
+
+        [Fact]
+        public void RevealShowsTheNearestExistingFolder()
+        {
+            string folder = Path.GetDirectoryName(m_desktop.Create("reveal/kept.txt"));
+            var fileApi = new NativeFileAPI();
+
+            fileApi.OpenFileExplorerAtLocation(Path.Combine(folder, "missing", "gone.txt"));
+            Assert.Equal(new[] { folder }, m_desktop.TakeFileManagerLocations());
+
+            fileApi.OpenFileExplorerAtLocation(Path.Combine(folder, "kept.txt"));
+            Assert.Equal(new[] { folder }, m_desktop.TakeFileManagerLocations());
+        }
+
+        [Fact]
+        public void OpenFileHandsItToItsApplication()
+        {
+            string file = m_desktop.Create("openfile/notes.txt");
+
+            new NativeFileAPI().OpenFile(file);
+
+            Assert.Equal(new[] { file }, m_desktop.TakeFileManagerLocations());
+        }
+    }
+}
