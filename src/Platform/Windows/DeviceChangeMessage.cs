@@ -6,13 +6,11 @@ using SolbeTec.Core.CoreOS.FileAPI;
 namespace OpenTK.Platform.Windows
 {
   /// <summary>
-  /// Decodes WM_DEVICECHANGE for the window procedure: a volume's arrival or removal raises
-  /// NativeFileAPI's VolumeDeviceAdded or VolumeDeviceRemoved once for each drive it names.
+  /// Decodes WM_DEVICECHANGE (0x0219) for the window procedure: a volume's arrival or removal
+  /// raises NativeFileAPI's VolumeDeviceAdded or VolumeDeviceRemoved once for each drive it names.
   /// </summary>
   internal static class DeviceChangeMessage
   {
-    internal const int WM_DEVICECHANGE = 0x0219;
-
     /// <summary>
     /// wParam is the DeviceEvent; lParam points at a DEV_BROADCAST_HDR, here a
     /// DEV_BROADCAST_VOLUME when its device type is VOLUME.
