@@ -29,17 +29,10 @@ namespace OpenTK.Tests
             m_error = error;
         }
 
-        void Show(IOpenFileDialog dialog, params string[] commands)
+        void Show(string title, Action<FileOpCompleteCallback, FileOpErrorCallback> showDialog, params string[] commands)
         {
-            var driver = m_desktop.Drive("Open File", commands);
-            dialog.ShowDialog(OnComplete, OnError);
-            driver.Wait();
-        }
-
-        void Show(ISaveFileDialog dialog, params string[] commands)
-        {
-            var driver = m_desktop.Drive("Save As", commands);
-            dialog.ShowDialog(OnComplete, OnError);
+            var driver = m_desktop.Drive(title, commands);
+            showDialog(OnComplete, OnError);
             driver.Wait();
         }
 
@@ -49,7 +42,7 @@ namespace OpenTK.Tests
             string file = m_desktop.Create("one/picked.txt");
             var dialog = new NativeFileAPI().CreateOpenFileDialog();
 
-            Show(dialog, "key ctrl+l", "type --delay 20 " + file, "key Return");
+            Show("Open File", dialog.ShowDialog, "key ctrl+l", "type --delay 20 " + file, "key Return");
 
             Assert.Null(m_error);
             Assert.Equal(file, m_result);
@@ -64,7 +57,7 @@ namespace OpenTK.Tests
             dialog.MultiSelect = true;
             dialog.InitialDirectory = Path.GetDirectoryName(first);
 
-            Show(dialog, "key ctrl+a", "key Return");
+            Show("Open File", dialog.ShowDialog, "key ctrl+a", "key Return");
 
             Assert.Null(m_error);
             var files = Assert.IsType<List<string>>(m_result);
@@ -80,7 +73,7 @@ namespace OpenTK.Tests
             dialog.SelectFolder = true;
             dialog.InitialDirectory = folder;
 
-            Show(dialog, "key Return");
+            Show("Open File", dialog.ShowDialog, "key Return");
 
             Assert.Null(m_error);
             Assert.Equal(folder, m_result);
@@ -91,7 +84,7 @@ namespace OpenTK.Tests
         {
             var dialog = new NativeFileAPI().CreateOpenFileDialog();
 
-            Show(dialog, "key Escape");
+            Show("Open File", dialog.ShowDialog, "key Escape");
 
             Assert.Null(m_result);
             Assert.Equal(FileError.CancelledByUser, m_error);
@@ -106,7 +99,7 @@ namespace OpenTK.Tests
             dialog.FileName = "report.txt";
             dialog.Filters.Add(Tuple.Create("Text", "*.txt"));
 
-            Show(dialog, "key Return");
+            Show("Save As", dialog.ShowDialog, "key Return");
 
             Assert.Null(m_error);
             Assert.Equal(Path.Combine(folder, "report.txt"), m_result);
@@ -118,7 +111,7 @@ namespace OpenTK.Tests
             var dialog = new NativeFileAPI().CreateSaveFileDialog();
             dialog.FileName = "report.txt";
 
-            Show(dialog, "key Escape");
+            Show("Save As", dialog.ShowDialog, "key Escape");
 
             Assert.Null(m_result);
             Assert.Equal(FileError.CancelledByUser, m_error);
