@@ -25,12 +25,17 @@ namespace OpenTK.Tests
 
             fileApi.OpenFileExplorerAtLocation(Path.Combine(folder, "kept.txt"));
             Assert.Equal(new[] { folder }, m_desktop.TakeFileManagerLocations());
+
+            // A folder name may hold characters that a URI escapes.
+            string named = Path.GetDirectoryName(m_desktop.Create("reveal/50% off #2/kept.txt"));
+            fileApi.OpenFileExplorerAtLocation(named);
+            Assert.Equal(new[] { named }, m_desktop.TakeFileManagerLocations());
         }
 
         [Fact]
         public void OpenFileHandsItToItsApplication()
         {
-            string file = m_desktop.Create("openfile/notes.txt");
+            string file = m_desktop.Create("openfile/my notes #2.txt");
 
             new NativeFileAPI().OpenFile(file);
 

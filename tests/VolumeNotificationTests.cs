@@ -40,6 +40,9 @@ namespace OpenTK.Tests
             OnVolumeDeviceChanged onRemoved = e => removed.Add(e.Volume);
             var first = new NativeFileAPI();
             var second = new NativeFileAPI();
+            // With no subscriber yet, a broadcast reaches no one.
+            Send(DeviceEvent.DEVICE_ADDED, DeviceBroadcastType.VOLUME, 0x8);
+            Send(DeviceEvent.DEVICE_REMOVE_COMPLETE, DeviceBroadcastType.VOLUME, 0x8);
             first.VolumeDeviceAdded += onAdded;
             second.VolumeDeviceRemoved += onRemoved;
             try

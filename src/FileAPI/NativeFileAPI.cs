@@ -39,15 +39,15 @@ namespace OpenTK.FileAPI {
         }
 
         /// <summary>
-        /// Raised from platform code inside the assembly. Invoke is called without a null check, so
-        /// at least one handler must be subscribed before a volume change is reported.
+        /// Raised from platform code inside the assembly. With no handler subscribed, a volume
+        /// change is dropped.
         /// </summary>
         internal static void OnVolumeDeviceAdded(VolumeDeviceEventArgs _e) {
-            ms_volumeDeviceAdded.Invoke(_e);
+            ms_volumeDeviceAdded?.Invoke(_e);
         }
 
         internal static void OnVolumeDeviceRemoved(VolumeDeviceEventArgs _e) {
-            ms_volumeDeviceRemoved.Invoke(_e);
+            ms_volumeDeviceRemoved?.Invoke(_e);
         }
     }
 }

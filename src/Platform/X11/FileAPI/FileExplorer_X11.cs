@@ -35,7 +35,7 @@ namespace OpenTK.Platform.X11.FileAPI {
             // gtk_init must run before any other GTK call. With null argc and argv, no
             // command-line options are parsed.
             Gtk.Init(IntPtr.Zero, IntPtr.Zero);
-            Gtk.ShowUri(IntPtr.Zero, "file://" + path, 0, ref error);
+            Gtk.ShowUri(IntPtr.Zero, new Uri(Path.GetFullPath(path)).AbsoluteUri, 0, ref error);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace OpenTK.Platform.X11.FileAPI {
         public static void OpenFile(string _filename) {
             var error = IntPtr.Zero;
             Gtk.Init(IntPtr.Zero, IntPtr.Zero);
-            Gtk.ShowUri(IntPtr.Zero, "file://" + Path.GetFullPath(_filename), 0, ref error);
+            Gtk.ShowUri(IntPtr.Zero, new Uri(Path.GetFullPath(_filename)).AbsoluteUri, 0, ref error);
         }
     }
 
@@ -301,6 +301,13 @@ namespace OpenTK.Platform.X11.FileAPI {
         /// <returns>Length of list</returns>
         [DllImport (lib, EntryPoint = "g_slist_length")]
         internal static extern uint SListLength(IntPtr list);
+
+        /// <summary>
+        /// Frees the list itself, not the data that its elements point to.
+        /// </summary>
+        /// <param name="list">List pointer</param>
+        [DllImport (lib, EntryPoint = "g_slist_free")]
+        internal static extern void SListFree(IntPtr list);
 
         /// <summary>
         /// Gets the data from the list at a specified index

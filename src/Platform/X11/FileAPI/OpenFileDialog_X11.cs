@@ -56,7 +56,9 @@ namespace OpenTK.Platform.X11.FileAPI {
                         // may decode differently from GTK's filename encoding.
                         var fileData = Marshal.PtrToStringAnsi(data);
                         files.Add(fileData);
+                        Gtk.Free(data);
                     }
+                    Gtk.SListFree(tempPtr);
 
                     _oncomplete(files, null);
                 }
