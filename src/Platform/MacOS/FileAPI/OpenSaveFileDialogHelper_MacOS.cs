@@ -18,14 +18,13 @@ namespace OpenTK.Platform.MacOS.FileAPI
         /// </summary>
         static unsafe void Trampoline (IntPtr _block, NSFileHandlingResult _result)
         {
-            // We use the object instance that was passed to the constructor of OpenSavePanelDelegate
-            // to get a reference to the Invoke method's calling object.   
+            // The block literal holds a GCHandle of the managed completion handler to invoke.
             BlockLiteral *_blockLiteral = (BlockLiteral *)_block;
-            OpenSaveFileCompletionHandler _openSavePanelDelegate = (OpenSaveFileCompletionHandler)(((_blockLiteral->global_handle != IntPtr.Zero) ? GCHandle.FromIntPtr(_blockLiteral->global_handle).Target : GCHandle.FromIntPtr(_blockLiteral->local_handle).Target));
+            OpenSaveFileCompletionHandler _completionHandler = (OpenSaveFileCompletionHandler)(((_blockLiteral->global_handle != IntPtr.Zero) ? GCHandle.FromIntPtr(_blockLiteral->global_handle).Target : GCHandle.FromIntPtr(_blockLiteral->local_handle).Target));
 
-            if (_openSavePanelDelegate != null)
+            if (_completionHandler != null)
             {
-                _openSavePanelDelegate(_result);
+                _completionHandler(_result);
             }
         }
         
