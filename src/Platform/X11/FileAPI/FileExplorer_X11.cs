@@ -102,7 +102,7 @@ namespace OpenTK.Platform.X11.FileAPI {
         /// <summary>
         /// This will create a new file chooser dialog.
         /// </summary>
-        /// <param name="procName">Title</param>
+        /// <param name="title">Title</param>
         /// <param name="parentWindow">Parent Window</param>
         /// <param name="action">GTK File Chooser Action</param>
         /// <param name="cancelButtonName">Name of button to cancel</param>
@@ -113,7 +113,7 @@ namespace OpenTK.Platform.X11.FileAPI {
         /// <returns>A pointer to the file chooser dialog.</returns>
         [DllImport (lib, EntryPoint = "gtk_file_chooser_dialog_new")]
         internal static extern IntPtr FileChooserDialog(
-            [MarshalAs (UnmanagedType.LPTStr)] string procName,
+            [MarshalAs (UnmanagedType.LPTStr)] string title,
             IntPtr parentWindow,
             eGtkFileChooserAction action,
             [MarshalAs (UnmanagedType.LPTStr)] string cancelButtonName,
@@ -220,11 +220,11 @@ namespace OpenTK.Platform.X11.FileAPI {
         /// This adds the file filter pattern.
         /// </summary>
         /// <param name="filter">File filter pointer</param>
-        /// <param name="filterName">Filter pattern name</param>
+        /// <param name="pattern">Filter pattern</param>
         [DllImport (lib, EntryPoint = "gtk_file_filter_add_pattern")]
         internal static extern void AddFileFilterPattern(
             IntPtr filter,
-            [MarshalAs (UnmanagedType.LPTStr)] string filterName
+            [MarshalAs (UnmanagedType.LPTStr)] string pattern
         );
 
         /// <summary>
