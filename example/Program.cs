@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using OpenTK.FileAPI;
 using SolbeTec.Core.CoreOS.FileAPI;
 
-// Runs one file job of the library from the command line and prints what comes back.
+// Runs one file operation of the library from the command line and prints what comes back.
 static class Program
 {
     static int Main(string[] args)
