@@ -31,11 +31,8 @@ namespace OpenTK.Platform.X11.FileAPI {
                 path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
 
-            var error = IntPtr.Zero;
-            // gtk_init must run before any other GTK call. With null argc and argv, no
-            // command-line options are parsed.
-            Gtk.Init(IntPtr.Zero, IntPtr.Zero);
-            Gtk.ShowUri(IntPtr.Zero, new Uri(Path.GetFullPath(path)).AbsoluteUri, 0, ref error);
+            // A folder's application is the file manager.
+            OpenFile(path);
         }
 
         /// <summary>
@@ -43,6 +40,8 @@ namespace OpenTK.Platform.X11.FileAPI {
         /// </summary>
         public static void OpenFile(string _filename) {
             var error = IntPtr.Zero;
+            // gtk_init must run before any other GTK call. With null argc and argv, no
+            // command-line options are parsed.
             Gtk.Init(IntPtr.Zero, IntPtr.Zero);
             Gtk.ShowUri(IntPtr.Zero, new Uri(Path.GetFullPath(_filename)).AbsoluteUri, 0, ref error);
         }
